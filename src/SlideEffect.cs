@@ -22,6 +22,7 @@ public class SlideEffect : MonoBehaviour
     // Use this for initialization
     void Start()
     {
+        StartCoroutine(slideEffect(angle, time, speed, axis));
     }
 
 	/// <summary>

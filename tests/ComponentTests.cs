@@ -102,4 +102,24 @@ public class ComponentTests
         Assert.False(GameObject.Find("music").GetComponent<AudioSource>().isPlaying);
         Assert.Equal("sound music plays" + Environment.NewLine + "sound music stops" + Environment.NewLine, heard.ToString());
     }
+
+    [Fact]
+    public void SlideEffectTurnsAfterHalfASecondThenRemovesItself()
+    {
+        GameObject card = Put(new SlideEffect(90, 2, 180, "z"));
+        Engine.Frame();
+        Assert.False(SlideEffect.isSlideEffectDone);
+        Engine.Run(0.5f);
+        Assert.Equal(0f, card.transform.eulerAngles.z);
+        Engine.Run(0.25f);
+        Assert.InRange(card.transform.eulerAngles.z, 30f, 60f);
+        Assert.False(SlideEffect.isSlideEffectDone);
+        Engine.Run(0.3f);
+        Assert.Equal(90f, card.transform.eulerAngles.z);
+        Assert.True(SlideEffect.isSlideEffectDone);
+        Engine.Run(1.3f);
+        Assert.NotNull(card.GetComponent<SlideEffect>());
+        Engine.Run(0.2f);
+        Assert.Null(card.GetComponent<SlideEffect>());
+    }
 }
