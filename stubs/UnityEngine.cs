@@ -209,6 +209,7 @@ namespace UnityEngine
         static GameObject held;
         static bool pressed, released;
         internal static int? levelToLoad;
+        static double Now => frame * (double)Time.deltaTime;
 
         /// <summary>Set by the program: builds the level with that build index.</summary>
         public static Action<int> LoadLevel;
@@ -269,7 +270,7 @@ namespace UnityEngine
             foreach (Routine routine in routines.ToArray())
             {
                 if (routine.owner.destroyed) routines.Remove(routine);
-                else if (frame > routine.fromFrame && frame / 60.0 >= routine.wakeAt - 1e-6)
+                else if (frame > routine.fromFrame && Now >= routine.wakeAt - 1e-6)
                 {
                     routines.Remove(routine);
                     Step(routine);
@@ -305,7 +306,7 @@ namespace UnityEngine
         static void Step(Routine routine)
         {
             if (!routine.body.MoveNext()) return;
-            routine.wakeAt = frame / 60.0 + (routine.body.Current is WaitForSeconds wait ? wait.seconds : 0);
+            routine.wakeAt = Now + (routine.body.Current is WaitForSeconds wait ? wait.seconds : 0);
             routine.fromFrame = frame;
             routines.Add(routine);
         }
