@@ -56,7 +56,7 @@ public class S4_AutoWash : MonoBehaviour {
 		iTween.Stop(GameObject.Find("tyre2"));
 		iTween.Stop(GameObject.Find("tyre22"));
 		stopmachinesound ();
-		stopmachinesound ();
+		stopshowersound ();
 
 		GameObject.Find ("scenesound").GetComponent<AudioSource> ().Play ();
 		GameObject.Find ("shiningstars").GetComponent<ParticleSystem> ().Play ();

@@ -74,6 +74,7 @@ public class LevelTests
         Assert.Equal(8.800756f, At(moved).x);
         Assert.Equal(-8.8f, At(still).x);
         Assert.False(GameObject.Find("machinesound").GetComponent<AudioSource>().isPlaying);
+        Assert.False(GameObject.Find("showersound").GetComponent<AudioSource>().isPlaying);
         float dryer = GameObject.Find("dryer").transform.eulerAngles.z;
         Play("wait 1.5");
         Assert.Equal(dryer, GameObject.Find("dryer").transform.eulerAngles.z);
