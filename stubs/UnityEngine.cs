@@ -15,7 +15,6 @@ namespace UnityEngine
 {
     public class Object
     {
-        internal bool destroyed;
         public virtual string name { get; set; }
 
         /// <summary>Deferred to the end of the frame, as in Unity.</summary>
@@ -37,7 +36,7 @@ namespace UnityEngine
 
     public class MonoBehaviour : Behaviour
     {
-        internal bool started;
+        internal bool started, destroyed;
 
         public void StartCoroutine(IEnumerator routine) { Engine.Resume(this, routine); }
         public static void print(object message) { Console.WriteLine(message); }
@@ -252,7 +251,7 @@ namespace UnityEngine
         {
             foreach (MonoBehaviour behaviour in behaviours.ToArray())
             {
-                if (behaviour.started || !behaviour.enabled || behaviour.destroyed) continue;
+                if (behaviour.started || !behaviour.enabled) continue;
                 behaviour.started = true;
                 Method(behaviour, "Start")?.Invoke(behaviour, null);
             }
@@ -265,7 +264,7 @@ namespace UnityEngine
             }
             foreach (MonoBehaviour behaviour in behaviours.ToArray())
             {
-                if (behaviour.started && behaviour.enabled && !behaviour.destroyed) Method(behaviour, "Update")?.Invoke(behaviour, null);
+                if (behaviour.started && behaviour.enabled) Method(behaviour, "Update")?.Invoke(behaviour, null);
             }
             foreach (Routine routine in routines.ToArray())
             {
@@ -276,12 +275,13 @@ namespace UnityEngine
                     Step(routine);
                 }
             }
-            foreach (Object obj in doomed.ToArray())
+            foreach (Object obj in doomed)
             {
                 if (!(obj is Component component)) continue;
-                component.destroyed = true;
                 component.gameObject.Remove(component);
-                if (component is MonoBehaviour behaviour) behaviours.Remove(behaviour);
+                if (!(component is MonoBehaviour behaviour)) continue;
+                behaviour.destroyed = true;
+                behaviours.Remove(behaviour);
             }
             doomed.Clear();
             frame++;
