@@ -442,8 +442,7 @@ public class S3_repair : MonoBehaviour {
 	
 	public void 
 		stopWeldingSound(){
-		// This stops scenesound, not weldingsound. The welding sound is stopped in moveoutwelder.
-		GameObject.Find("scenesound").GetComponent<AudioSource>().Stop();
+		GameObject.Find("weldingsound").GetComponent<AudioSource>().Stop();
 	}
 		
 	void  Update (){

@@ -15,7 +15,7 @@ public class SoundController : MonoBehaviour
     {
         get
         {
-            if (inst == null)
+            if ((object)inst == null)
             {
                 inst = new SoundController();
             }
